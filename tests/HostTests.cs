@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 namespace VV.Tests
@@ -11,12 +10,14 @@ namespace VV.Tests
   {
     private static readonly string s_repo = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
 
+    // The host built in the same configuration as the tests.
+    private static readonly string s_host = Path.Combine(s_repo, "stubs/RhinoCommon/bin",
+      new DirectoryInfo(AppContext.BaseDirectory).Parent.Name, "net10.0/RhinoCommon.dll");
+
     private static string Run(string appData, params string[] lines)
     {
-      string configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent.Name;
-      string host = Path.Combine(s_repo, "stubs/RhinoCommon/bin", configuration, "net10.0/RhinoCommon.dll");
       var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
-      start.ArgumentList.Add(host);
+      start.ArgumentList.Add(s_host);
       start.ArgumentList.Add(Path.Combine(s_repo, "bin/VV.rhp"));
       start.Environment["XDG_CONFIG_HOME"] = appData ?? Directory.CreateTempSubdirectory().FullName;
       using (Process process = Process.Start(start))

@@ -1,6 +1,7 @@
 // Stand-in for RhinoCommon's Rhino.DocObjects: the document's objects, numbered as the host lists them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Rhino.Geometry;
 
 namespace Rhino.DocObjects
@@ -44,6 +45,15 @@ namespace Rhino.DocObjects
   public class ObjectTable
   {
     internal List<RhinoObject> List { get; } = new List<RhinoObject>();
+
+    // Writes each object of the type with the number a user picks it by, and returns those numbers.
+    internal List<int> Show(ObjectType filter)
+    {
+      var numbers = Enumerable.Range(1, List.Count).Where(n => (List[n - 1].Geometry.ObjectType & filter) != 0).ToList();
+      foreach (int n in numbers)
+        RhinoApp.WriteLine("  {0}: {1}", n, List[n - 1].Geometry.Describe());
+      return numbers;
+    }
 
     internal Guid AddLine(Point3d from, Point3d to)
     {

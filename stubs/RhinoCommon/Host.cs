@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Rhino.Commands;
+using Rhino.DocObjects;
 using Rhino.Geometry;
 using Rhino.PlugIns;
 
@@ -63,8 +64,7 @@ namespace Rhino
       }
 
       RhinoApp.WriteLine("Document objects: {0}", doc.Objects.List.Count);
-      for (int i = 0; i < doc.Objects.List.Count; i++)
-        RhinoApp.WriteLine("  {0}: {1}", i + 1, doc.Objects.List[i].Geometry.Describe());
+      doc.Objects.Show(ObjectType.AnyObject);
       foreach (var toolbarFile in RhinoApp.ToolbarFiles.Files)
       {
         RhinoApp.WriteLine("Toolbar file {0}:", toolbarFile.Name);

@@ -14,9 +14,7 @@ namespace Rhino.Input
     {
       rhObjects = null;
       var objects = RhinoDoc.ActiveDoc.Objects.List;
-      var numbers = Enumerable.Range(1, objects.Count).Where(n => (objects[n - 1].Geometry.ObjectType & filter) != 0).ToList();
-      foreach (int n in numbers)
-        RhinoApp.WriteLine("  {0}: {1}", n, objects[n - 1].Geometry.Describe());
+      var numbers = RhinoDoc.ActiveDoc.Objects.Show(filter);
       while (true)
       {
         string text = Host.Prompt(prompt);
