@@ -47,7 +47,7 @@ public class Command_Spinner : Command
     // Setting this makes the script's main guard run as if the script were launched directly.
     m_script.SetVariable("__name__", "__main__");
     // Execute the compiled script code
-    var rc = m_compiledCode.Execute(m_script);
+    m_compiledCode.Execute(m_script);
     // The script's result is ignored; any run that reaches this point reports success.
     return Result.Success;
   }
