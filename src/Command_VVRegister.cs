@@ -70,7 +70,7 @@ public class Command_VVRegister : Command
     encAlg.KeySize = 128;
     encAlg.BlockSize = 128;
 
-    Guid g = new Guid("00000000-0000-0000-0000-000000000000");
+    Guid g = Guid.Empty;
 
     // Guid.ToByteArray yields 16 bytes, which matches the 128-bit key and block sizes set above.
     encAlg.Key = g.ToByteArray();
